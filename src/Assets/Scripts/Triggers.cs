@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public interface IResetLevel {
+	void ResetLevel();
+}
+
+public interface ITrigger {
+	void Trigger();
+}

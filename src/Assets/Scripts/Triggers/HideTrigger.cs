@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class HideTrigger : MonoBehaviour {
+
+	void Awake () {
+		renderer.enabled = false;
+	}
+}
