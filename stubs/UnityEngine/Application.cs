@@ -32,15 +32,16 @@ namespace UnityEngine {
 			Input.Next();
 			Time.deltaTime = Time.unscaledDeltaTime * Time.timeScale;
 			Time.time += Time.deltaTime;
-			foreach (var b in Object.FindObjectsOfType<MonoBehaviour>())
+			var scripts = Object.FindObjectsOfType<MonoBehaviour>();
+			foreach (var b in scripts)
 				if (!b.awake) { b.awake = true; b.Call("Awake"); }
-			foreach (var b in Object.FindObjectsOfType<MonoBehaviour>())
+			foreach (var b in scripts)
 				if (!b.started) { b.started = true; b.Call("Start"); }
 			if (Time.timeScale > 0) {
-				foreach (var b in Object.FindObjectsOfType<MonoBehaviour>()) b.Call("FixedUpdate");
+				foreach (var b in scripts) b.Call("FixedUpdate");
 				Physics2D.Step();
 			}
-			foreach (var b in Object.FindObjectsOfType<MonoBehaviour>()) b.Call("Update");
+			foreach (var b in scripts) b.Call("Update");
 		}
 	}
 
