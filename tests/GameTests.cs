@@ -83,6 +83,9 @@ public class GameTests {
 		Level1();
 		Run("hold Horizontal 1", "enter Key", "enter Lock", "enter Sign", "hold Horizontal 0", "wait 0.5");
 		var fireballs = Object.FindObjectsOfType<FireballMovement>();
+		var spikes = Get<DeathTrigger>("Spikes");
+		spikes.triggerOnce = true;
+		spikes.resetTrigger = false;
 		Run("enter Spikes");
 		var player = Get<PlayerControl>("Player");
 		Assert.False(player.playerAlive);
@@ -97,6 +100,8 @@ public class GameTests {
 		Assert.True(Get<DoorTrigger>("Door").locked);
 		Assert.True(Get<Collider2D>("Sign").enabled);
 		Assert.All(fireballs, f => Assert.False(f.gameObject.activeInHierarchy));
+		Run("enter Spikes");
+		Assert.True(player.playerAlive);
 	}
 
 	[Fact]

@@ -22,6 +22,7 @@ public class DeathTrigger : MonoBehaviour, ITrigger {
 
 	public void Trigger() {
 		if (triggerOnce && triggered) {
+			GameManager.ResetLevel();
 			return;		
 		}
 		GameManager.DisplayComment (text,textDuration,textPause,true);
