@@ -146,6 +146,8 @@ public class GameTests {
 		Assert.Equal("A", Shown());
 		Run("wait 1");
 		Assert.Equal(1.5f, GameObject.Find("Key").transform.position.y, 3);
+		Run("enter Pit", "wait 1");
+		Assert.Equal(4f, GameObject.Find("Key").transform.position.y, 3);
 		Run("enter Key", "enter Lock", "enter Door", "enter Exit");
 		Assert.Equal("You found 1 bugs.", Get<Text>("Result").text);
 		Run("wait 3.1");

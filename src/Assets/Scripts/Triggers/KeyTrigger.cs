@@ -29,6 +29,7 @@ public class KeyTrigger : MonoBehaviour, IResetLevel, ITrigger {
 	public void ResetLevel() {
 		renderer.enabled = true;
 		collider2D.enabled = true;
+		rigidbody2D.isKinematic = true;
 	}
 
 }
