@@ -38,7 +38,7 @@ public class LevelSettings : MonoBehaviour {
 		cameraGo.camera.orthographicSize = height/2;
 		skyGo.transform.position = new Vector3 (width/2, height/2, 0);
 		skyGo.transform.localScale = new Vector3 (width, height, 1);
-		skyGo.renderer.sharedMaterial.mainTextureScale = new Vector2 ((float)width, (float)height);
+		skyGo.renderer.sharedMaterial.mainTextureScale = new Vector2 (width, height);
 		textCp = GameObject.Find ("TextBoxValue").GetComponent<Text>();
 
 		Physics2D.gravity = Vector2.up * gravity;
