@@ -109,10 +109,7 @@ public class PlayerControl : MonoBehaviour, IResetLevel {
         
         if(Mathf.Abs(h)<=0.05f){
 			
-				float vx = rigidbody2D.velocity.x;
-				float vy = rigidbody2D.velocity.y;
-				
-			rigidbody2D.velocity = new Vector2(vx*0.7f,vy);
+			rigidbody2D.velocity = new Vector2(rigidbody2D.velocity.x*0.7f,rigidbody2D.velocity.y);
 				
 
 				}
